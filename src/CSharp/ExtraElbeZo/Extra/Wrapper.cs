@@ -67,7 +67,6 @@ public class Wrapper
 
 				if( GameObject.Find( "popsettings" ))
 				{
-					GameObject settingsObject = GameObject.Find( "popsettings" );
 					UIsettings uisettings = UnityEngine.Object.FindObjectOfType<UIsettings> ();
 					if( uisettings != null )
 					{
