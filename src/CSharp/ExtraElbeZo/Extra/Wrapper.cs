@@ -19,7 +19,7 @@ public class Wrapper
 				mLastTime = System.DateTime.Now.Ticks;
 			}
 
-			if (lTime - mLastTime < 10 * 1000 * 1000)
+			if (lTime - mLastTime < System.TimeSpan.TicksPerSecond)
 			{
 				return true;
 			}
